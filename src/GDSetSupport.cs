@@ -1,0 +1,6 @@
+namespace Telvovio.Support.DataMessage
+{
+    public class GDSetSupport
+    {
+    }
+}
