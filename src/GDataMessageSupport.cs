@@ -205,7 +205,12 @@ namespace Telvovio.Support.DataMessage
         /// <returns></returns>
         private static byte[] UnzipDoc(byte[] doccontent)
         {
-            return null;
+            using (System.IO.Compression.ZipArchive archive = new System.IO.Compression.ZipArchive(new MemoryStream(doccontent)))
+            using (MemoryStream content = new MemoryStream())
+            {
+                archive.Entries[0].Open().CopyTo(content);
+                return content.ToArray();
+            }
         }
 
         /// <summary>

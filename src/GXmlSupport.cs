@@ -275,7 +275,7 @@ namespace Telvovio.Support.DataMessage
             GTrace.OutLn(moLogEngine, " - xmldoc.Load(filename);");
             xmldoc.Load(filename);
             GTrace.OutLn(moLogEngine, " - CheckXml(xmldoc, out errorstr)");
-            return CheckXml(xmldoc, out errorstr);
+            return CheckXmlDocument(xmldoc, out errorstr);
         }
 
         public bool CheckXmlDocument(XmlDocument xmldoc, out string errorstr)

@@ -829,6 +829,9 @@ namespace Telvovio.Support.DataMessage
 			else if (num == (int)GdDataSource.PFO_znalec) { return tDbType.PFO_ZNALEC; }
 			else if (num == (int)GdDataSource.PFO_tlumocnik) { return tDbType.PFO_TLUMOCNIK; }
 			else if (num == (int)GdDataSource.PFO_req) { return tDbType.PFO_REQ; }
+			else if (num == (int)GdDataSource.PFO_archivar) { return tDbType.PFO_ARCH; }
+			else if (num == (int)GdDataSource.PFO_iaat) { return tDbType.PFO_AIAT; }
+			else if (num == (int)GdDataSource.PFO_azi) { return tDbType.PFO_AZI; }
 			else
 				return null;
 		}
