@@ -26,7 +26,7 @@ namespace Telvovio.General
     {
         private readonly string msText;
 
-        public GLogString(string text)
+        private GLogString(string text)
         {
             msText = text;
         }
@@ -54,25 +54,15 @@ namespace Telvovio.General
     {
         private class GTraceLogger : IGLogger
         {
-            private readonly string msCategory;
-
-            public GTraceLogger(string category)
-            {
-                msCategory = category;
-            }
-
             public void Debug(GLogString message)
             {
-                Trace.WriteLine(message.ToString(), msCategory);
+                Trace.WriteLine(message.ToString());
             }
         }
 
-        /// <summary>
-        /// Logger named after the class that asks for it
-        /// </summary>
         public static IGLogger CurrentClassLogger()
         {
-            return new GTraceLogger(new StackFrame(1).GetMethod().DeclaringType.FullName);
+            return new GTraceLogger();
         }
     }
 
