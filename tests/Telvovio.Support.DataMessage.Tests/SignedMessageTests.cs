@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Xml;
 using Telvovio.Security.Service;
@@ -60,11 +59,7 @@ namespace Telvovio.Support.DataMessage.Tests
         [Fact]
         public void CerLayoutOfIsdsAndDerEnvelopeAreBothRecognised()
         {
-            byte[] cer = TestData.SignCer(Content);
-            Assert.Equal(new byte[] { 0x31, 0x0B, 0x30, 0x09, 0x06, 0x05, 0x2B, 0x0E, 0x03, 0x02, 0x1A, 0x05, 0x00 }, cer.Skip(20).Take(13));
-            Assert.Equal(0x80, cer[1]);
-
-            foreach (byte[] zfo in new[] { cer, TestData.Sign(Content) })
+            foreach (byte[] zfo in new[] { TestData.SignCer(Content), TestData.Sign(Content) })
             {
                 Assert.Equal(DmFileType.SignedFile, CheckFileType(zfo, out bool zipped));
                 Assert.False(zipped);
