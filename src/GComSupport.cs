@@ -152,7 +152,7 @@ namespace Telvovio.Support.DataMessage {
                 rslt = false;
             else {
                 rslt = true;
-                for (var i = 0; i < 100; i++) {
+                for (var i = 0; i < 54; i++) { // obal CMS po hlavicku prvniho segmentu obsahu; zprava ci dorucenka se rozlisi az podle obsahu
                     if (offset[i] != filecontent[i]) {
                         rslt = false;
                         break;

@@ -473,7 +473,7 @@ namespace Telvovio.Support.DataMessage
         {
             string sTmpFileName = Telvovio.General.GTempFiles.CreateRegisteredTempFile(Telvovio.General.GTempFiles.GetTempDirectory(), ".tmp");
             FileStream target = new FileStream(sTmpFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-            m_TempFiles.Add(sTmpFileName);
+            lock (m_TempFiles) { m_TempFiles.Add(sTmpFileName); }
 
             return target;
         }
@@ -485,7 +485,9 @@ namespace Telvovio.Support.DataMessage
         {
             if (m_TempFiles != null && m_TempFiles.Count > 0)
             {
-                foreach (string sTmp in m_TempFiles)
+                string[] aTempFiles; // odstranene soubory se ze seznamu vyradi
+                lock (m_TempFiles) { aTempFiles = m_TempFiles.ToArray(); m_TempFiles.Clear(); }
+                foreach (string sTmp in aTempFiles)
                 {
                     try
                     {

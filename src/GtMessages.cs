@@ -535,7 +535,7 @@ namespace Telvovio.Support.DataMessage
 				}
 				else if (file.Item is FileStream)
 				{
-					using (FileStream sourcefs = (FileStream)file.Item)
+					FileStream sourcefs = (FileStream)file.Item; // stream patri zprave, nezavirat
 					{
 						using (FileStream destinyfs = new FileStream(filename, FileMode.CreateNew, FileAccess.ReadWrite))
 						{
@@ -655,7 +655,8 @@ namespace Telvovio.Support.DataMessage
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(info.Extension);
             if (key != null)
             {
-                subresult = (string)key.GetValue("Content Type");
+                subresult = (string)key.GetValue("Content Type", string.Empty);
+                key.Close();
             }
             return subresult;
         }
@@ -669,7 +670,7 @@ namespace Telvovio.Support.DataMessage
 			if (mimetype != null && mimetype.Length > 0)
 			{
 				Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("MIME\\DataBase\\Content Type\\" + mimetype);
-				if (key != null) { subresult = (string)key.GetValue("Extension"); }
+				if (key != null) { subresult = (string)key.GetValue("Extension", string.Empty); key.Close(); }
 			}
 			return subresult;
 		}
@@ -698,6 +699,7 @@ namespace Telvovio.Support.DataMessage
 			if (ext != String.Empty)
 			{
 				if (!ext.StartsWith(".")) { ext = "." + ext; }
+				File.Delete(subresult); // prazdny soubor .tmp uz neni potreba
 				return subresult + ext;
 			}
 			else
@@ -710,7 +712,9 @@ namespace Telvovio.Support.DataMessage
 		/// </summary>
 		public static string GenerateTempfFileName(string extension)
 		{
-			return Path.GetTempFileName() + extension; //dostanu jmeno s extenzi typu TMP
+			string subresult = Path.GetTempFileName(); //dostanu jmeno s extenzi typu TMP
+			if (!String.IsNullOrEmpty(extension)) { File.Delete(subresult); } // prazdny soubor .tmp uz neni potreba
+			return subresult + extension;
 		}
 	}
 

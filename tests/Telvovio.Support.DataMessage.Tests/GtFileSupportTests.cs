@@ -41,6 +41,8 @@ namespace Telvovio.Support.DataMessage.Tests
             Assert.True(GtFileSupport.CanSaveToBinaryFile(file));
             Assert.True(GtFileSupport.SaveBinaryFile(file, target));
             Assert.Equal(Data, GtFileSupport.FileToArray(target));
+            Assert.True(GtFileSupport.SaveBinaryFile(file, target + ".2"));
+            Assert.Equal(Data, GtFileSupport.FileToArray(target + ".2"));
 
             Assert.False(GtFileSupport.CanSaveToBinaryFile(new tFilesArrayDmFile { Item = new byte[0] }));
             Assert.False(GtFileSupport.SaveBinaryFile(new tFilesArrayDmFile(), target));
@@ -69,6 +71,7 @@ namespace Telvovio.Support.DataMessage.Tests
             {
                 key.SetValue("Extension", ".tlv");
             }
+            Registry.ClassesRoot.CreateSubKey(@"MIME\DataBase\Content Type\application/x-telvempty").Close();
             try
             {
                 Assert.Equal("application/x-telvtest", GtFileSupport.GetMimeType(new FileInfo("zprava.telvtest")));
@@ -78,11 +81,13 @@ namespace Telvovio.Support.DataMessage.Tests
                 Assert.Equal("", GtFileSupport.GetMimeType(new FileInfo("zprava.telvnone")));
                 Assert.Equal("", GtFileSupport.GetExtension("application/x-telvnone"));
                 Assert.EndsWith(".pdf", GtFileSupport.GenerateTempfFileName(new tFilesArrayDmFile { dmMimeType = "application/x-telvnone", dmFileDescr = "priloha.pdf" }));
+                Assert.EndsWith(".pdf", GtFileSupport.GenerateTempfFileName(new tFilesArrayDmFile { dmMimeType = "application/x-telvempty", dmFileDescr = "priloha.pdf" }));
             }
             finally
             {
                 Registry.ClassesRoot.DeleteSubKeyTree(".telvtest");
                 Registry.ClassesRoot.DeleteSubKeyTree(@"MIME\DataBase\Content Type\application/x-telvtest");
+                Registry.ClassesRoot.DeleteSubKeyTree(@"MIME\DataBase\Content Type\application/x-telvempty");
             }
         }
     }
