@@ -9,11 +9,8 @@ namespace Telvovio.Support.DataMessage.Tests
         [Fact]
         public void XmlDataIsMessageDeliveryInfoOrUnknown()
         {
-            string delivery = "<?xml version=\"1.0\"?><q:GetDeliveryInfoResponse xmlns:q=\"http://isds.czechpoint.cz/v20/delivery\">"
-                + "<q:dmDelivery><p:dmDm xmlns:p=\"http://isds.czechpoint.cz/v20\"><p:dmID>1</p:dmID></p:dmDm></q:dmDelivery></q:GetDeliveryInfoResponse>";
-
             Assert.Equal(TypeOfDataEnum.DMessageXml, CheckAndDecodeData(TestData.MessageXml()));
-            Assert.Equal(TypeOfDataEnum.DeliveryXml, CheckAndDecodeData(Encoding.UTF8.GetBytes(delivery)));
+            Assert.Equal(TypeOfDataEnum.DeliveryXml, CheckAndDecodeData(Encoding.UTF8.GetBytes(TestData.DeliveryXml)));
             Assert.Equal(TypeOfDataEnum.Unknown, CheckAndDecodeData(Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><jiny/>")));
         }
     }

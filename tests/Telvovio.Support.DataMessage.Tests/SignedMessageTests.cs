@@ -109,10 +109,8 @@ namespace Telvovio.Support.DataMessage.Tests
         public void CheckAndDecodeDataFindsASignedMessage()
         {
             Assert.Equal(GComSupport.TypeOfDataEnum.DMessageSigned, GComSupport.CheckAndDecodeData(TestData.SignCer(Content)));
-
-            string delivery = "<?xml version=\"1.0\"?><q:GetDeliveryInfoResponse xmlns:q=\"http://isds.czechpoint.cz/v20/delivery\"><q:dmDelivery>"
-                + "<p:dmDm xmlns:p=\"http://isds.czechpoint.cz/v20\"><p:dmID>1</p:dmID></p:dmDm></q:dmDelivery><!--" + new string('x', 1000) + "--></q:GetDeliveryInfoResponse>";
-            Assert.Equal(GComSupport.TypeOfDataEnum.DeliverySigned, GComSupport.CheckAndDecodeData(TestData.SignCer(Encoding.UTF8.GetBytes(delivery))));
+            Assert.Equal(GComSupport.TypeOfDataEnum.DeliverySigned,
+                GComSupport.CheckAndDecodeData(TestData.SignCer(Encoding.UTF8.GetBytes(TestData.DeliveryXml + new string(' ', 1000)))));
         }
 
         [Fact]

@@ -45,6 +45,12 @@ namespace Telvovio.Support.DataMessage.Tests
                 + "</q:dmReturnedMessage></q:MessageDownloadResponse>";
         }
 
+        /// <summary>
+        /// GetDeliveryInfoResponse (v20) with the smallest dmDm
+        /// </summary>
+        public const string DeliveryXml = "<?xml version=\"1.0\"?><q:GetDeliveryInfoResponse xmlns:q=\"http://isds.czechpoint.cz/v20/delivery\">"
+            + "<q:dmDelivery><p:dmDm xmlns:p=\"http://isds.czechpoint.cz/v20\"><p:dmID>1</p:dmID></p:dmDm></q:dmDelivery></q:GetDeliveryInfoResponse>";
+
         public static byte[] MessageXml(string returnedMessageAttributes = "")
         {
             return Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>" + MessageBody(returnedMessageAttributes));
