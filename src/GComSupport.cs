@@ -29,7 +29,7 @@ namespace Telvovio.Support.DataMessage {
                     toe = TypeOfDataEnum.DeliveryXml;
             }
             else
-            if (IsSignetFile(sourcedata)) {
+            if (IsSignedFile(sourcedata)) {
                 if (SignedFileDecodeTest(sourcedata)) {
                     byte[] orgdec = null;
                     var gs = new GSignature();
@@ -44,7 +44,7 @@ namespace Telvovio.Support.DataMessage {
             return toe;
         }
 
-        private static bool IsSignetFile(byte[] filecontent) {
+        private static bool IsSignedFile(byte[] filecontent) {
             var rslt = false;
             var offset = new byte[] {
                 0x30,

@@ -75,7 +75,7 @@ namespace Telvovio.Support.DataMessage
         /// </summary>
         /// <param name="filecontent"></param>
         /// <returns></returns>
-        private static bool IsSignetFile(byte[] filecontent)
+        private static bool IsSignedFile(byte[] filecontent)
         {
             bool Result = false;
 
@@ -232,7 +232,7 @@ namespace Telvovio.Support.DataMessage
             try
             {
                 // test if is
-                if (Result == DmFileType.Unknown && IsSignetFile(doccontent)) { Result = DmFileType.SignedFile; }
+                if (Result == DmFileType.Unknown && IsSignedFile(doccontent)) { Result = DmFileType.SignedFile; }
 
                 if (Result == DmFileType.Unknown && IsZippedFile(doccontent)) { Result = DmFileType.ZippedDoc; }
 
