@@ -88,7 +88,7 @@ namespace Telvovio.Support.DataMessage
                 Result = true;
                 for (int i = 0; i < 20; i++)
                 {
-                    if (key[i] != (byte)filecontent[i])
+                    if (key[i] != filecontent[i])
                     {
                         Result = false;
                         break;
@@ -511,8 +511,7 @@ namespace Telvovio.Support.DataMessage
         /// <returns></returns>
         private static FileStream GetBinData(XmlReader reader, IGLogEngine moLogEngine)
         {
-            FileStream Result = null;
-            Result = CreateTemporaryFileStream();
+            FileStream Result = CreateTemporaryFileStream();
 
             Int32 Count;
             byte[] buffer = new byte[4096];
@@ -582,11 +581,6 @@ namespace Telvovio.Support.DataMessage
                 settings.IgnoreProcessingInstructions = true;
                 using (XmlReader reader = XmlReader.Create(MessageXml, settings))
                 {
-                    XmlNamespaceManager ns_ = new XmlNamespaceManager(reader.NameTable);
-                    ns_.AddNamespace("q", "http://isds.czechpoint.cz/v20/message");
-                    ns_.AddNamespace("xsi", "http://www.w3.org/2001/XMLSchema-instance");
-                    ns_.AddNamespace("p", "http://isds.czechpoint.cz/v20");
-
                     while (reader.Read())
                     {
                         string prefix = reader.Prefix;
@@ -1017,8 +1011,8 @@ namespace Telvovio.Support.DataMessage
             bool res;
             try
             {
-                GSecServiceCommon.HashAlgEnum HashAlgorithm = (GSecServiceCommon.HashAlgEnum)GHashAlgEnum.SHA1;
-                DateTime SigningTime = DateTime.MinValue;
+                GSecServiceCommon.HashAlgEnum HashAlgorithm;
+                DateTime SigningTime;
 
                 int iError;
                 GTrace.OutLn(moLogEngine, "    -----------------------------------------:-(");
@@ -1055,8 +1049,7 @@ namespace Telvovio.Support.DataMessage
                     string OrigDoc = Encoding.UTF8.GetString(OriginalDocument);
                     GTrace.OutLn(moLogEngine, "    - Document data to XML document-end");
                     xmldocument = new XmlDocument();
-                    string tmp = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + OrigDoc.Trim();
-                    tmp = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + OrigDoc.TrimEnd(new char[] { '\0' });
+                    string tmp = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + OrigDoc.TrimEnd(new char[] { '\0' });
 
                     xmldocument.LoadXml(tmp);
                 }
@@ -1094,8 +1087,8 @@ namespace Telvovio.Support.DataMessage
             bool res;
             try
             {
-                GSecServiceCommon.HashAlgEnum HashAlgorithm = (GSecServiceCommon.HashAlgEnum)GHashAlgEnum.SHA1;
-                DateTime SigningTime = DateTime.MinValue;
+                GSecServiceCommon.HashAlgEnum HashAlgorithm;
+                DateTime SigningTime;
 
                 int iError;
                 GTrace.OutLn(moLogEngine, "    -----------------------------------------:-(");
@@ -1246,7 +1239,7 @@ namespace Telvovio.Support.DataMessage
                         {
                             return false;
                         }
-                    };
+                    }
                 }
 
                 // not XML and not signed documents
@@ -1580,7 +1573,7 @@ namespace Telvovio.Support.DataMessage
         }
         #endregion GetSenderType
 
-        #endregion #region HELP METHODS
+        #endregion HELP METHODS
 
     }
 }

@@ -11,19 +11,8 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace Telvovio.Security.Service
 {
-    public enum GHashAlgEnum
-    {
-        SHA1,
-        SHA256,
-        SHA384,
-        SHA512
-    }
-
     public class GSecServiceCommon
     {
-        /// <summary>
-        /// Same order as GHashAlgEnum: the library casts one to the other
-        /// </summary>
         public enum HashAlgEnum
         {
             SHA1,
