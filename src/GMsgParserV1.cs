@@ -19,8 +19,8 @@ namespace Telvovio.Support.DataMessage
         {
             GTrace.OutLn(moLogEngine, "[GMsgParserV1] - GetNameSpaceManager(XmlDocument xmldoc)");
             XmlNamespaceManager nsm = new XmlNamespaceManager(xmldoc.NameTable);
-            nsm.AddNamespace("xsi", "htt//www.w3.org/2001/XMLSchema-instance");
-            nsm.AddNamespace("xsd", "htt//www.w3.org/2001/XMLSchema");
+            nsm.AddNamespace("xsi", "http://www.w3.org/2001/XMLSchema-instance");
+            nsm.AddNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
             nsm.AddNamespace("tns", "http://isds.czechpoint.cz");
             return nsm;
         }
