@@ -183,12 +183,12 @@ namespace Telvovio.Support.DataMessage
 
             // Find doc content type
             string ErrorTxt = "";
-            DmFileType rtn = Telvovio.Support.DataMessage.GDataMessageSupport.CheckFileType(doccontent, out ErrorTxt);
+            DmFileType rtn = CheckFileType(doccontent, out ErrorTxt);
             if (rtn == DmFileType.ZippedDoc)
             {
                 // unpack source
                 ZippedSource = true;
-                Result = Telvovio.Support.DataMessage.GDataMessageSupport.CheckFileType(UnzipDoc(doccontent), out ErrorTxt);
+                Result = CheckFileType(UnzipDoc(doccontent), out ErrorTxt);
             }
             else
             {
