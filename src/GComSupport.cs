@@ -101,58 +101,12 @@ namespace Telvovio.Support.DataMessage {
                 0x82,
                 0x03,
                 0xE8,
-                0x3C,
-                0x71,
-                0x3A,
-                0x4D,
-                0x65,
-                0x73,
-                0x73,
-                0x61,
-                0x67,
-                0x65,
-                0x44,
-                0x6F,
-                0x77,
-                0x6E,
-                0x6C,
-                0x6F,
-                0x61,
-                0x64,
-                0x52,
-                0x65,
-                0x73,
-                0x70,
-                0x6F,
-                0x6E,
-                0x73,
-                0x65,
-                0x20,
-                0x78,
-                0x6D,
-                0x6C,
-                0x6E,
-                0x73,
-                0x3A,
-                0x71,
-                0x3D,
-                0x22,
-                0x68,
-                0x74,
-                0x74,
-                0x70,
-                0x3A,
-                0x2F,
-                0x2F,
-                0x69,
-                0x73,
-                0x64
             };
             if (filecontent.Length < 100)
                 rslt = false;
             else {
                 rslt = true;
-                for (var i = 0; i < 54; i++) { // obal CMS po hlavicku prvniho segmentu obsahu; zprava ci dorucenka se rozlisi az podle obsahu
+                for (var i = 0; i < offset.Length; i++) { // obal CMS po hlavicku prvniho segmentu obsahu; zprava ci dorucenka se rozlisi az podle obsahu
                     if (offset[i] != filecontent[i]) {
                         rslt = false;
                         break;
